@@ -1,0 +1,56 @@
+using UnityScript;
+using System;
+using UnityEngine;
+
+[Serializable]
+public class kamera
+{
+    public bool enabled;
+    public float verticalOffset;
+    public float horizontalOffset;
+    public kamera()
+    {
+        this.enabled = true;
+        this.verticalOffset = 2f;
+        this.horizontalOffset = 2f;
+    }
+}
+
+[Serializable]
+public class CameraScript : MonoBehaviour
+{
+    public bool isNoTarget;
+    private Transform target;
+    public CameraScript()
+    {
+    }
+
+    public virtual System.Collections.IEnumerator Start()
+    {
+        var jsOperatorTemp_0 = true;
+        // The 0.1 s wait gives the Player time to exist. The lookup runs only when isNoTarget is
+        // true, and .transform throws if nothing is tagged Player.
+        yield return new WaitForSeconds(0.1f);
+        if (isNoTarget == jsOperatorTemp_0)
+        {
+            this.target = GameObject.FindWithTag("Player").transform;
+        }
+    }
+
+    public virtual void LateUpdate()
+    {
+        // The camera does not move until a target has been found.
+        if (target)
+        {
+            MoveCamera();
+        }
+    }
+
+    public virtual void MoveCamera()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,65 @@
+using UnityEngine;
+
+/// <summary>
+/// Vehicle button: set exactly one of the four flags in the inspector so it selects one vehicle.
+/// </summary>
+[System.Serializable]
+public class CarChooser : MonoBehaviour {
+	
+	////VARIABLES TO CHOOSE CAR
+	public Transform objectWithOtherScript;
+	
+	public GameObject target, target1 , target2 ,target3;
+	
+	public bool is4x4;
+	public bool isSport;
+	public bool isSuperSport;
+	public bool isBike;
+	
+	/// <summary>
+	/// Each flag writes true or false into CarSpawner, so the latest click clears earlier choices
+	/// and only one vehicle stays selected.
+	/// </summary>
+	public void OnMouseUp(){
+		
+	var a = true;
+	if(is4x4 == a){
+		
+	// Each flag plays its own target's highlight, so all four targets need an Animation with a
+	// VehSelected clip only when their flag is set.
+	target.GetComponent<Animation>().Play("VehSelected");
+		
+	((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehOne = true;
+
+	}
+	else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehOne = false;;
+	 
+	if(isSport == a){
+		
+	target1.GetComponent<Animation>().Play("VehSelected");
+		
+	((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehTwo = true;
+
+	}else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehTwo = false;
+	 
+	if(isSuperSport == a){
+		
+	target2.GetComponent<Animation>().Play("VehSelected");
+		
+	((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehThree = true;
+
+	}else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehThree = false;
+	 
+	if(isBike == a){
+		
+	target3.GetComponent<Animation>().Play("VehSelected");
+
+	((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehFour = true;
+
+	}	
+	else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehFour = false;
+		
+	}
+	
+	
+}
