@@ -19,6 +19,7 @@ public class kamera
 [Serializable]
 public class CameraScript : MonoBehaviour
 {
+    public kamera kamera = new kamera();
     public bool isNoTarget;
     private Transform target;
     public CameraScript()
@@ -48,6 +49,10 @@ public class CameraScript : MonoBehaviour
 
     public virtual void MoveCamera()
     {
+        if (kamera.enabled)
+        {
+            transform.position = new Vector3(target.position.x + kamera.horizontalOffset, target.position.y + kamera.verticalOffset, transform.position.z);
+        }
     }
 
     public virtual void Main()

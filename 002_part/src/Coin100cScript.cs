@@ -20,7 +20,7 @@ public class Coin100cScript : MonoBehaviour
             // Removing the collider first stops further contacts from scoring again during the
             // one-second wait.
             Destroy(this.GetComponent<Collider2D>());
-            ScoreSystem.myScore += 100;
+            ScoreSistemi.myScore += 100;
             this.GetComponent<Animation>().Play();
             this.GetComponent<AudioSource>().PlayOneShot(coinClip);
             // Keeps the coin alive so the animation and sound can play before it is removed.

@@ -19,7 +19,7 @@ public class Coin25cScript : MonoBehaviour
         {
             // The collider goes first so further contacts during the wait add no more points.
             Destroy(this.GetComponent<Collider2D>());
-            ScoreSystem.myScore += 25;
+            ScoreSistemi.myScore += 25;
             this.GetComponent<Animation>().Play();
             this.GetComponent<AudioSource>().PlayOneShot(coinClip);
             // One second lets the animation and clip play before the coin disappears.

@@ -21,7 +21,7 @@ public class Coin5cScript : MonoBehaviour
             coins.Play();
             this.GetComponent<AudioSource>().PlayOneShot(coinClip);
             Destroy(this.GetComponent<Collider2D>());
-            ScoreSystem.myScore += 5;
+            ScoreSistemi.myScore += 5;
             // There is no delay here, so the coin is removed once this frame's updates finish.
             Destroy(this.gameObject, 0f);
         }
