@@ -70,12 +70,12 @@ namespace UnityEngine
 			}
 			touching = now;
 			foreach (var b in Live<MonoBehaviour>()) Send(b, "Update");
-			foreach (var i in invokes.Where(i => i.t <= time).ToList()) { invokes.Remove(i); if (i.b) Send(i.b, i.m); }
+			foreach (var i in invokes.Where(i => Due(i.t)).ToList()) { invokes.Remove(i); if (i.b) Send(i.b, i.m); }
 			foreach (var c in coroutines.ToList()) if (c.owner && c.owner.gameObject.live && c.Ready) c.Next();
 			coroutines.RemoveAll(c => c.done || !c.owner);
 			foreach (var b in Live<MonoBehaviour>()) Send(b, "LateUpdate");
 			foreach (var b in Live<MonoBehaviour>()) { drawing = b.gameObject; angle = 0; Send(b, "OnGUI"); }
-			foreach (var d in destroys.Where(d => d.t <= time).ToList()) { destroys.Remove(d); Kill(d.o); }
+			foreach (var d in destroys.Where(d => Due(d.t)).ToList()) { destroys.Remove(d); Kill(d.o); }
 			Input.down.Clear();
 			if (loading != null && (loading.progress += 0.25f) >= 1)
 			{
@@ -84,6 +84,8 @@ namespace UnityEngine
 				loading = null;
 			}
 		}
+
+		internal static bool Due(float t) => t <= time + 1e-4f;
 
 		internal static void Kill(Object o)
 		{
@@ -247,7 +249,7 @@ namespace UnityEngine
 		internal bool done;
 		float until;
 
-		internal bool Ready => routine.Current is WaitForSeconds ? Engine.time >= until - 1e-4f : !(routine.Current is Coroutine c) || c.done;
+		internal bool Ready => routine.Current is WaitForSeconds ? Engine.Due(until) : !(routine.Current is Coroutine c) || c.done;
 
 		internal void Next()
 		{
