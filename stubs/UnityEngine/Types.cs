@@ -2,6 +2,7 @@
 // ints, and records of what played or was drawn in place of speakers and screen.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityScript
 {
@@ -137,7 +138,7 @@ namespace UnityEngine
 	{
 		public float orthographicSize = 5;
 
-		public static Camera main => Engine.Live<Camera>().Find(c => true);
+		public static Camera main => Engine.Live<Camera>().FirstOrDefault();
 	}
 
 	public static class PlayerPrefs
