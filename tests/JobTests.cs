@@ -85,19 +85,16 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J5_CarEnablerKeepsTheSpawnerEnabledWhileItLoads()
+	public void J5_CarEnablerLoadsTheLevelAndSpawnsTheChosenVehicleThere()
 	{
 		ToSelector();
-		var spawner = Find("Spawner");
-		var enabler = spawner.GetComponent<CarEnabler>();
+		Play("click Bike");
+		var enabler = Find("Spawner").GetComponent<CarEnabler>();
 		enabler.StartCoroutine(enabler.LoadLevelWithProgress("Level 1"));
 		Assert.NotNull(Find("Spinner"));
-		Play("wait 0.02");
-		spawner.GetComponent<CarSpawner>().enabled = false;
-		Play("wait 0.02");
-		Assert.True(spawner.GetComponent<CarSpawner>().enabled);
-		Play("wait 0.1");
+		Play("wait 0.2");
 		Assert.Equal("Level 1", Engine.scene);
+		Assert.Equal("BikeVehicle", GameObject.FindWithTag("Player").name);
 	}
 
 	[Fact]
@@ -125,13 +122,14 @@ public class JobTests
 	}
 
 	[Theory]
-	[InlineData(5, 0, true, false)]
-	[InlineData(30, 0, false, false)]
-	[InlineData(5, 120, false, true)]
-	public void MotorControllerFlagsFollowTheRaycastAndTheTurn(float x, float angle, bool grounded, bool onRoof)
+	[InlineData(5, 0.5f, 0, true, false)]
+	[InlineData(30, 0.5f, 0, false, false)]
+	[InlineData(30, 3, 0, false, false)]
+	[InlineData(5, 0.5f, 120, false, true)]
+	public void MotorControllerFlagsFollowTheRaycastAndTheTurn(float x, float y, float angle, bool grounded, bool onRoof)
 	{
 		var car = ToLevel();
-		car.transform.position = new Vector3(x, 0.5f, 0);
+		car.transform.position = new Vector3(x, y, 0);
 		car.transform.angle = angle;
 		car.GetComponent<Rigidbody2D>().angularVelocity = 0;
 		Play("wait 0.02");
@@ -146,12 +144,12 @@ public class JobTests
 		car.transform.angle = 180;
 		car.transform.position = new Vector3(30, 0.5f, 0);
 		Play("hold R", "wait 0.02");
-		Assert.Equal(-2.5f, car.transform.position.y, 3);
+		Assert.Equal(3.5f, car.transform.position.y, 3);
 		Play("wait 0.1", "release R");
-		Assert.Equal(-2.5f, car.transform.position.y, 3);
+		Assert.Equal(3.5f, car.transform.position.y, 3);
 		car.transform.angle = 0;
 		Play("hold R", "wait 0.02");
-		Assert.Equal(-2.5f, car.transform.position.y, 3);
+		Assert.Equal(3.5f, car.transform.position.y, 3);
 	}
 
 	[Fact]
@@ -171,8 +169,7 @@ public class JobTests
 		Play("hold gas", "wait 2.1");
 		Assert.Equal(5, ScoreSistemi.myScore);
 		Assert.False(c5);
-		Assert.Equal(new[] { "coinClip" }, c5.played);
-		Assert.Equal(new[] { "sound" }, Find("Coins").played);
+		Assert.Equal(new[] { "sound", "coinClip" }, Find("Coins").played);
 		Play("release gas", "wait 0.7");
 		Assert.Equal(30, ScoreSistemi.myScore);
 		Assert.True(c25);

@@ -46,8 +46,8 @@ public class MotorController : MonoBehaviour {
 		}
 		RaycastHit2D hit = Physics2D.Raycast (raycast.position, -Vector2.up, distToGround);
 		// This is negative when the hit lies below the body. Grounded needs the hit more than 1
-		// unit below.
-		distance = hit.point.y - transform.position.y;
+		// unit below; a miss gives 0, so the car counts as airborne.
+		distance = hit.collider != null ? hit.point.y - transform.position.y : 0f;
 			// This is the car's right axis in world space. It gives the drive force direction, and
 			// its x turns negative once the car tips past vertical.
 			trigfunction = car.TransformDirection (Vector3.right);
@@ -127,10 +127,10 @@ public class MotorController : MonoBehaviour {
 			}
 			//Tepeden Geri Donme
 			if(on_roof){
-				// GetKeyDown fires once per press. Translate uses local axes by default, so the
-				// lift follows the body's rotation.
+				// GetKeyDown fires once per press. Translate uses local axes by default; on the
+				// roof the body's down points away from the ground, so the lift goes along it.
 				if(Input.GetKeyDown(KeyCode.R)){
-					transform.Translate (0, 3, 0);
+					transform.Translate (0, -3, 0);
 				}
 			}
 		

@@ -24,13 +24,12 @@ public class CarEnabler : MonoBehaviour {
 
         AsyncOperation async = Application.LoadLevelAsync(levelToLoad);
 
-        // Re-enables CarSpawner each frame while loading; no frames run if the load finishes at
-        // once.
+        // CarSpawner is enabled once the level is loaded, so its Start spawns the vehicle there.
         while (!async.isDone)
         {
-			((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).enabled = true;
             yield return null;
         }
+			((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).enabled = true;
     }
 	
 }

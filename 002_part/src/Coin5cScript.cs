@@ -16,10 +16,10 @@ public class Coin5cScript : MonoBehaviour
     {
         if (hit.gameObject.tag == "Player")
         {
-            // coins is a separately assigned AudioSource, played in addition to this object's
-            // one-shot.
+            // coins is a separately assigned AudioSource that outlives this coin, so it also
+            // plays the one-shot.
             coins.Play();
-            this.GetComponent<AudioSource>().PlayOneShot(coinClip);
+            coins.PlayOneShot(coinClip);
             Destroy(this.GetComponent<Collider2D>());
             ScoreSistemi.myScore += 5;
             // There is no delay here, so the coin is removed once this frame's updates finish.

@@ -20,7 +20,7 @@ public class VehicleShootButton : MonoBehaviour {
 			testObject = (GameObject) GameObject.FindWithTag("Shell");
 			testObject1 = (GameObject) GameObject.FindWithTag("Bullet");
 				
-		    flash = GameObject.FindWithTag("Muzzle").GetComponent<Renderer>();
+		    flash = GameObject.FindWithTag("Muzzle")?.GetComponent<Renderer>();
 	}
 	
 	public void OnMouseDown()

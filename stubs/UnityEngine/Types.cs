@@ -80,6 +80,7 @@ namespace UnityEngine
 	public struct RaycastHit2D
 	{
 		public Vector2 point;
+		public Collider2D collider;
 	}
 
 	public static class Physics2D
@@ -105,6 +106,7 @@ namespace UnityEngine
 				if (lo <= hi && lo < best)
 				{
 					best = lo;
+					hit.collider = c;
 					hit.point = new Vector2(origin.x + direction.x * lo, origin.y + direction.y * lo);
 				}
 			}
