@@ -28,11 +28,10 @@ public class CameraScript : MonoBehaviour
 
     public virtual System.Collections.IEnumerator Start()
     {
-        var jsOperatorTemp_0 = true;
         // The 0.1 s wait gives the Player time to exist. The lookup runs only when isNoTarget is
         // true, and .transform throws if nothing is tagged Player.
         yield return new WaitForSeconds(0.1f);
-        if (isNoTarget == jsOperatorTemp_0)
+        if (isNoTarget)
         {
             this.target = GameObject.FindWithTag("Player").transform;
         }

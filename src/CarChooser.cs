@@ -22,8 +22,7 @@ public class CarChooser : MonoBehaviour {
 	/// </summary>
 	public void OnMouseUp(){
 		
-	var a = true;
-	if(is4x4 == a){
+	if(is4x4){
 		
 	// Each flag plays its own target's highlight, so all four targets need an Animation with a
 	// VehSelected clip only when their flag is set.
@@ -34,7 +33,7 @@ public class CarChooser : MonoBehaviour {
 	}
 	else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehOne = false;;
 	 
-	if(isSport == a){
+	if(isSport){
 		
 	target1.GetComponent<Animation>().Play("VehSelected");
 		
@@ -42,7 +41,7 @@ public class CarChooser : MonoBehaviour {
 
 	}else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehTwo = false;
 	 
-	if(isSuperSport == a){
+	if(isSuperSport){
 		
 	target2.GetComponent<Animation>().Play("VehSelected");
 		
@@ -50,7 +49,7 @@ public class CarChooser : MonoBehaviour {
 
 	}else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehThree = false;
 	 
-	if(isBike == a){
+	if(isBike){
 		
 	target3.GetComponent<Animation>().Play("VehSelected");
 

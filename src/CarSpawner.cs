@@ -29,15 +29,14 @@ public class CarSpawner : MonoBehaviour {
 	/// Start runs once; several true flags spawn several vehicles at the same spot.
 	/// </summary>
 	public void Start() {
-		var a= true;
 		
-		if(isVehOne == a) LoadVeh1();
+		if(isVehOne) LoadVeh1();
 		
-		if(isVehTwo == a) LoadVeh2();
+		if(isVehTwo) LoadVeh2();
 		
-		if(isVehThree == a) LoadVeh3();
+		if(isVehThree) LoadVeh3();
 		
-		if(isVehFour == a) LoadVeh4();
+		if(isVehFour) LoadVeh4();
 		
 	}
 	

@@ -36,8 +36,7 @@ public class LevelSelector : MonoBehaviour {
 	/// </summary>
 	public IEnumerator OnMouseUp()
 	{
-		var a= true;
-		if(isLevelOne == a){
+		if(isLevelOne){
 		print("Loading complete");
         // The code after the load waits until the new scene is done, so CarSpawner is enabled
         // after the level exists; the message prints before loading starts.
@@ -45,7 +44,7 @@ public class LevelSelector : MonoBehaviour {
 		((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).enabled = true;
 		LevelSel.gameObject.SetActive(true);
 		}
-		if(isLevelTwo == a){
+		if(isLevelTwo){
 		print("Loading complete");
         yield return StartCoroutine(LoadLevelWithProgress("Level 2"));
 		((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).enabled = true;

@@ -93,12 +93,10 @@ public class MotorController : MonoBehaviour {
 			// This overwrites zoom every frame, so the inspector value only counts on the first
 			// frame. Airborne, holding S pulls the camera out toward 400.
 			if (isgrounded) {
-			float horizontal = Input.acceleration.x;
 			zoom = normal;
 			}
 
 			if(!isgrounded) {
-				float horizontal = Input.acceleration.x;
 				zoom = 400;
 			}
 

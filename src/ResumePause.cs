@@ -19,11 +19,10 @@ public class ResumePause : MonoBehaviour
 	public Sprite UpClick;
 	public IEnumerator Start()
 	{
-		var a= true;		
 		// Waits 0.1 s so the spawned vehicle's tagged objects exist before the lookup; if
 		// isNoTarget is false the targets stay null.
 		yield return new WaitForSeconds(0.1f);	
-		if(isNoTarget == a){			
+		if(isNoTarget){			
 		target1 = GameObject.FindWithTag("Shell");		
 		target2 = GameObject.FindWithTag("Bullet");
 		target3 = GameObject.FindWithTag("Muzzle");	

@@ -70,8 +70,6 @@ namespace UnityEngine
 		// The stand-in's own: the host holds and releases keys here.
 		public static HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
 
-		public static Vector3 acceleration => new Vector3();
-
 		public static bool GetKey(KeyCode key) => held.Contains(key);
 
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
