@@ -28,35 +28,35 @@ public class CarChooser : MonoBehaviour {
 	// VehSelected clip only when their flag is set.
 	target.GetComponent<Animation>().Play("VehSelected");
 		
-	((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehOne = true;
+	objectWithOtherScript.GetComponent<CarSpawner>().isVehOne = true;
 
 	}
-	else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehOne = false;;
+	else objectWithOtherScript.GetComponent<CarSpawner>().isVehOne = false;
 	 
 	if(isSport){
 		
 	target1.GetComponent<Animation>().Play("VehSelected");
 		
-	((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehTwo = true;
+	objectWithOtherScript.GetComponent<CarSpawner>().isVehTwo = true;
 
-	}else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehTwo = false;
+	}else objectWithOtherScript.GetComponent<CarSpawner>().isVehTwo = false;
 	 
 	if(isSuperSport){
 		
 	target2.GetComponent<Animation>().Play("VehSelected");
 		
-	((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehThree = true;
+	objectWithOtherScript.GetComponent<CarSpawner>().isVehThree = true;
 
-	}else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehThree = false;
+	}else objectWithOtherScript.GetComponent<CarSpawner>().isVehThree = false;
 	 
 	if(isBike){
 		
 	target3.GetComponent<Animation>().Play("VehSelected");
 
-	((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehFour = true;
+	objectWithOtherScript.GetComponent<CarSpawner>().isVehFour = true;
 
 	}	
-	else ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).isVehFour = false;
+	else objectWithOtherScript.GetComponent<CarSpawner>().isVehFour = false;
 		
 	}
 	

@@ -29,7 +29,7 @@ public class CarEnabler : MonoBehaviour {
         {
             yield return null;
         }
-        ((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).enabled = true;
+        objectWithOtherScript.GetComponent<CarSpawner>().enabled = true;
     }
 	
 }

@@ -41,13 +41,13 @@ public class LevelSelector : MonoBehaviour {
         // The code after the load waits until the new scene is done, so CarSpawner is enabled
         // after the level exists; the message prints before loading starts.
         yield return StartCoroutine(LoadLevelWithProgress("Level 1"));
-		((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).enabled = true;
+		objectWithOtherScript.GetComponent<CarSpawner>().enabled = true;
 		LevelSel.gameObject.SetActive(true);
 		}
 		if(isLevelTwo){
 		print("Loading complete");
         yield return StartCoroutine(LoadLevelWithProgress("Level 2"));
-		((CarSpawner) objectWithOtherScript.GetComponent(typeof(CarSpawner))).enabled = true;
+		objectWithOtherScript.GetComponent<CarSpawner>().enabled = true;
 		LevelSel.gameObject.SetActive(true);
 		}
 		

@@ -17,8 +17,8 @@ public class VehicleShootButton : MonoBehaviour {
 		// gives null here.
 		yield return new WaitForSeconds(0.1f);
 
-			testObject = (GameObject) GameObject.FindWithTag("Shell");
-			testObject1 = (GameObject) GameObject.FindWithTag("Bullet");
+			testObject = GameObject.FindWithTag("Shell");
+			testObject1 = GameObject.FindWithTag("Bullet");
 				
 		    flash = GameObject.FindWithTag("Muzzle")?.GetComponent<Renderer>();
 	}
