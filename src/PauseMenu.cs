@@ -7,10 +7,10 @@ using System.Collections;
 [System.Serializable]
 public class PauseMenu : MonoBehaviour
 {
-	private GameObject target1;
-	private GameObject target2;
-	private GameObject target3;
-	private GameObject target4;
+	private GameObject shell;
+	private GameObject bullet;
+	private GameObject muzzle;
+	private GameObject player;
 	public bool isPause;
 	public GameObject testObject1;
 	public Sprite DownClick;
@@ -19,10 +19,10 @@ public class PauseMenu : MonoBehaviour
 	{
 		// Waits 0.1 s so the spawned vehicle's tagged objects exist before the lookup.
 		yield return new WaitForSeconds(0.1f);
-		target1 = GameObject.FindWithTag("Shell");
-		target2 = GameObject.FindWithTag("Bullet");
-		target3 = GameObject.FindWithTag("Muzzle");
-		target4 = GameObject.FindWithTag("Player");
+		shell = GameObject.FindWithTag("Shell");
+		bullet = GameObject.FindWithTag("Bullet");
+		muzzle = GameObject.FindWithTag("Muzzle");
+		player = GameObject.FindWithTag("Player");
 	}
 
 	public void OnMouseDown()
@@ -37,11 +37,11 @@ public class PauseMenu : MonoBehaviour
 
 		Time.timeScale = 0f;
 
-		target1.SetActive(false);
-		target2.SetActive(false);
-		target3.SetActive(false);
+		shell.SetActive(false);
+		bullet.SetActive(false);
+		muzzle.SetActive(false);
 
-		target4.GetComponent<AudioSource>().enabled = false;
+		player.GetComponent<AudioSource>().enabled = false;
 
 		testObject1.SetActive(true);
 	}

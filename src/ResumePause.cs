@@ -8,10 +8,10 @@ using System.Collections;
 [System.Serializable]
 public class ResumePause : MonoBehaviour
 {
-	private GameObject target1;
-	private GameObject target2;
-	private GameObject target3;
-	private GameObject target4;
+	private GameObject shell;
+	private GameObject bullet;
+	private GameObject muzzle;
+	private GameObject player;
 	public bool isNoTarget;
 	public GameObject testObject;
 	public GameObject testObject1;
@@ -23,10 +23,10 @@ public class ResumePause : MonoBehaviour
 		// isNoTarget is false the targets stay null.
 		yield return new WaitForSeconds(0.1f);	
 		if(isNoTarget){			
-		target1 = GameObject.FindWithTag("Shell");		
-		target2 = GameObject.FindWithTag("Bullet");
-		target3 = GameObject.FindWithTag("Muzzle");	
-		target4 = GameObject.FindWithTag("Player");	
+		shell = GameObject.FindWithTag("Shell");		
+		bullet = GameObject.FindWithTag("Bullet");
+		muzzle = GameObject.FindWithTag("Muzzle");	
+		player = GameObject.FindWithTag("Player");	
 		}
 	}
 	
@@ -44,11 +44,11 @@ public class ResumePause : MonoBehaviour
 		// Timescale 1 restarts physics and coroutine timers that pause froze at 0.
 		Time.timeScale = 1f;
 		
-		target1.SetActive(true);
-		target2.SetActive(true);
-		target3.SetActive(true);
+		shell.SetActive(true);
+		bullet.SetActive(true);
+		muzzle.SetActive(true);
 			
-		target4.GetComponent<AudioSource>().enabled = true;
+		player.GetComponent<AudioSource>().enabled = true;
 		
 		testObject1.SetActive(false);
 	
