@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of shared/jobs.md, played through the example host's scenes and commands.
+// One test a job, played through the example host's scenes and commands.
 public class JobTests
 {
 	static void Play(params string[] lines)
@@ -30,7 +30,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J1_StartButtonSwapsSpritesAndLoadsTheSelector()
+	public void StartButtonSwapsSpritesAndLoadsTheSelector()
 	{
 		Host.Open();
 		var button = Find("StartButton");
@@ -43,7 +43,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J2_ALaterVehicleClickClearsTheEarlierChoice()
+	public void ALaterVehicleClickClearsTheEarlierChoice()
 	{
 		ToSelector();
 		var spawner = Find("Spawner").GetComponent<CarSpawner>();
@@ -56,7 +56,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_NextSwapsThePanels()
+	public void NextSwapsThePanels()
 	{
 		ToSelector();
 		Play("click Next");
@@ -66,7 +66,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J4_LevelChoiceLoadsTheLevelAndSpawnsTheChosenVehicle()
+	public void LevelChoiceLoadsTheLevelAndSpawnsTheChosenVehicle()
 	{
 		ToSelector();
 		var output = new StringWriter();
@@ -85,7 +85,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J5_CarEnablerLoadsTheLevelAndSpawnsTheChosenVehicleThere()
+	public void CarEnablerLoadsTheLevelAndSpawnsTheChosenVehicleThere()
 	{
 		ToSelector();
 		Play("click Bike");
@@ -98,7 +98,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J6_PedalsAndKeysDriveTheCar()
+	public void PedalsAndKeysDriveTheCar()
 	{
 		var car = ToLevel();
 		var body = car.GetComponent<Rigidbody2D>();
@@ -153,7 +153,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_TheCameraFollowsThePlayerAtItsOffsets()
+	public void TheCameraFollowsThePlayerAtItsOffsets()
 	{
 		var car = ToLevel();
 		Play("hold gas", "wait 0.5");
@@ -162,7 +162,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J8_EachCoinScoresOnceAndGoes()
+	public void EachCoinScoresOnceAndGoes()
 	{
 		ToLevel();
 		var (c5, c25, c100) = (Find("Coin5c"), Find("Coin25c"), Find("Coin100c"));
@@ -182,7 +182,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J9_ScoreEkleAddsSavesAndCounts()
+	public void ScoreEkleAddsSavesAndCounts()
 	{
 		ToLevel();
 		ScoreSistemi.ScoreEkle();
@@ -198,7 +198,7 @@ public class JobTests
 	[InlineData(40, 0)]
 	[InlineData(120, 2)]
 	[InlineData(150, 3)]
-	public void J10_TheFinishShowsTheStarsOnSchedule(int score, int stars)
+	public void TheFinishShowsTheStarsOnSchedule(int score, int stars)
 	{
 		var car = ToLevel();
 		car.transform.position = new Vector3(53.4f, 0.5f, 0);
@@ -218,7 +218,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_ShootFiresFromShellAndBulletWithTheFlash()
+	public void ShootFiresFromShellAndBulletWithTheFlash()
 	{
 		ToLevel();
 		Play("click Shoot", "wait 0.1");
@@ -229,7 +229,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J12_PauseAndResume()
+	public void PauseAndResume()
 	{
 		var car = ToLevel();
 		Assert.Null(Find("PausePanel"));
